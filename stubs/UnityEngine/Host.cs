@@ -41,7 +41,7 @@ namespace UnityEngine
 			m_loading = true;
 			m_buildScene( l_name );
 			m_loading = false;
-			foreach( Component l_component in m_scene.SelectMany( l_object => l_object.m_components ).ToList() )
+			foreach( Component l_component in All<Component>() )
 			{
 				Send( l_component, "Awake" );
 			}
@@ -87,10 +87,16 @@ namespace UnityEngine
 			}
 		}
 
+		// The scene's components of a type
+		internal static List<T> All<T>()
+		{
+			return m_scene.SelectMany( l_object => l_object.m_components ).OfType<T>().ToList();
+		}
+
 		// Sends a message to every script, after Start for those that have not started
 		private static void SendAll( string l_message )
 		{
-			foreach( MonoBehaviour l_script in m_scene.SelectMany( l_object => l_object.m_components ).OfType<MonoBehaviour>().ToList() )
+			foreach( MonoBehaviour l_script in All<MonoBehaviour>() )
 			{
 				if( m_started.Add( l_script ) )
 				{

@@ -112,14 +112,9 @@ namespace UnityEngine
 			l_out = Mathf.Min( l_out, Mathf.Max( l_a, l_b ) );
 		}
 
-		private static List<T> All<T>()
-		{
-			return Host.m_scene.SelectMany( l_object => l_object.m_components ).OfType<T>().ToList();
-		}
-
 		private static List<BoxCollider2D> Boxes()
 		{
-			return All<BoxCollider2D>().FindAll( l_box => l_box.enabled );
+			return Host.All<BoxCollider2D>().FindAll( l_box => l_box.enabled );
 		}
 
 		// One physics step: moves the bodies, rests falling ones on the boxes below them, then tells the scripts of triggers
@@ -127,7 +122,8 @@ namespace UnityEngine
 		{
 			float l_dt = Time.deltaTime;
 			List<BoxCollider2D> l_boxes = Boxes();
-			foreach( Rigidbody2D l_body in All<Rigidbody2D>().FindAll( l_body => !l_body.isKinematic ) )
+			List<BoxCollider2D> l_solids = l_boxes.FindAll( l_solid => !l_solid.isTrigger && l_solid.rigidbody2D == null );
+			foreach( Rigidbody2D l_body in Host.All<Rigidbody2D>().FindAll( l_body => !l_body.isKinematic ) )
 			{
 				l_body.velocity.y += gravity.y * l_dt;
 				l_body.transform.position += new Vector3( l_body.velocity.x * l_dt, l_body.velocity.y * l_dt, 0 );
@@ -137,7 +133,7 @@ namespace UnityEngine
 					continue;
 				}
 				Rect l_box = l_own.Box();
-				foreach( BoxCollider2D l_solid in l_boxes.FindAll( l_solid => !l_solid.isTrigger && l_solid.rigidbody2D == null ) )
+				foreach( BoxCollider2D l_solid in l_solids )
 				{
 					Rect l_under = l_solid.Box();
 					float l_top = l_under.y + l_under.height;
@@ -168,25 +164,24 @@ namespace UnityEngine
 			}
 			foreach( ( Collider2D, Collider2D ) l_pair in l_touching )
 			{
-				Tell( l_pair, m_touching.Contains( l_pair ) ? "OnTriggerStay2D" : "OnTriggerEnter2D" );
+				string l_message = m_touching.Contains( l_pair ) ? "OnTriggerStay2D" : "OnTriggerEnter2D";
+				Tell( l_pair.Item1, l_pair.Item2, l_message );
+				Tell( l_pair.Item2, l_pair.Item1, l_message );
 			}
 			foreach( ( Collider2D, Collider2D ) l_pair in m_touching.Except( l_touching ) )
 			{
-				Tell( l_pair, "OnTriggerExit2D" );
+				Tell( l_pair.Item1, l_pair.Item2, "OnTriggerExit2D" );
+				Tell( l_pair.Item2, l_pair.Item1, "OnTriggerExit2D" );
 			}
 			m_touching = l_touching;
 		}
 
-		// Tells both objects' scripts of the other's collider
-		private static void Tell( ( Collider2D, Collider2D ) l_pair, string l_message )
+		// Tells a collider's scripts of the other collider
+		private static void Tell( Collider2D l_to, Collider2D l_other, string l_message )
 		{
-			foreach( MonoBehaviour l_script in l_pair.Item1.gameObject.m_components.OfType<MonoBehaviour>().ToList() )
+			foreach( MonoBehaviour l_script in l_to.gameObject.m_components.OfType<MonoBehaviour>().ToList() )
 			{
-				Host.Send( l_script, l_message, l_pair.Item2 );
-			}
-			foreach( MonoBehaviour l_script in l_pair.Item2.gameObject.m_components.OfType<MonoBehaviour>().ToList() )
-			{
-				Host.Send( l_script, l_message, l_pair.Item1 );
+				Host.Send( l_script, l_message, l_other );
 			}
 		}
 	}
