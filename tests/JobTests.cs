@@ -139,6 +139,11 @@ public class JobTests
 		Assert.False( ( ( Poop )TheCat.GetAction( "Poop" ) ).Full );
 		Run( "Eat" );
 		Assert.True( ( ( Poop )TheCat.GetAction( "Poop" ) ).Full );
+
+		// A barf lying in the spot leaves the Eat pressed as the cat steps in to the cat
+		Play.Start( "Level1" );
+		Run( "Poop", "Move=-1", "wait 1.24", "Move=0", "wait 1", "Barf", "wait 0.5", "Move=-1 Eat", "wait 0.5" );
+		Assert.True( ( ( Poop )TheCat.GetAction( "Poop" ) ).Full );
 	}
 
 	[Fact]
@@ -160,6 +165,13 @@ public class JobTests
 		Run( "Jump=1", "Jump=0", "wait 1.5", "Sleep" );
 		Assert.Equal( 1, TheCat.m_catiitudePoints );
 		Run( "Jump=-1", "Jump=0", "wait 1", "Move=1", "wait 2.8", "Move=0", "Sit" );
+		Assert.Equal( 2, TheCat.m_catiitudePoints );
+
+		// A poop or barf lying in the spot leaves the action pressed as the cat steps in to the cat
+		Play.Start( "Level1" );
+		Run( "Jump=1", "Jump=0", "wait 1.5", "Poop", "wait 0.5", "Jump=-1", "Jump=0", "wait 1", "Jump=1 Sleep", "Jump=0", "wait 1.5" );
+		Assert.Equal( 1, TheCat.m_catiitudePoints );
+		Run( "Jump=-1", "Jump=0", "wait 1", "Move=1", "wait 1.24", "Move=0", "wait 1", "Barf", "wait 0.5", "Move=1 Sit", "wait 0.5" );
 		Assert.Equal( 2, TheCat.m_catiitudePoints );
 	}
 

@@ -15,12 +15,11 @@ public class EatLocation : Location
 			{
 				if( m_actionAwaitingProcessing )
 				{
-					m_actionAwaitingProcessing = false;
-
 					if( m_actionName == "Eat" )
 					{
 						if( other.gameObject == m_cat.gameObject )
 						{
+							m_actionAwaitingProcessing = false;
 							Poop temp = ( Poop )m_cat.GetAction( "Poop" );
 							temp.Full = true;
 
@@ -37,12 +36,11 @@ public class EatLocation : Location
 		{
 			if( m_actionAwaitingProcessing )
 			{
-				m_actionAwaitingProcessing = false;
-
 				if( m_actionName == "Eat" )
 				{
 					if( other.gameObject == m_cat.gameObject )
 					{
+						m_actionAwaitingProcessing = false;
 						Poop temp = ( Poop )m_cat.GetAction( "Poop" );
 						temp.Full = true;
 					}

@@ -17,12 +17,11 @@ public class SitLocation : Location
 			{
 				if( m_actionAwaitingProcessing )
 				{
-					m_actionAwaitingProcessing = false;
-
 					if( m_actionName == "Sit" )
 					{
 						if( other.gameObject == m_cat.gameObject )
 						{
+							m_actionAwaitingProcessing = false;
 							m_cat.m_catiitudePoints += m_pointsAwarded;
 
 							if( m_runOnce )
@@ -38,12 +37,11 @@ public class SitLocation : Location
 		{
 			if( m_actionAwaitingProcessing )
 			{
-				m_actionAwaitingProcessing = false;
-
 				if( m_actionName == "Sit" )
 				{
 					if( other.gameObject == m_cat.gameObject )
 					{
+						m_actionAwaitingProcessing = false;
 						m_cat.m_catiitudePoints += m_pointsAwarded;
 					}
 				}
