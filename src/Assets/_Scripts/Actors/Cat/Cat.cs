@@ -145,24 +145,24 @@ public class Cat : MonoBehaviour
 	{
 		foreach( KeyValuePair<string, Action> entry in m_actions )
 		{
-			Transform temp = m_actionBar.transform.Find( "Action_" + entry.Key );
+			Transform actionIcon = m_actionBar.transform.Find( "Action_" + entry.Key );
 
-			if( temp != null )
+			if( actionIcon != null )
 			{
-				Action temp2 = entry.Value;
+				Action action = entry.Value;
 
-				if( temp2.m_hasTimer )
+				if( action.m_hasTimer )
 				{
-					Transform t1 = temp.Find( "DisabledTexture" );
+					Transform disabledTexture = actionIcon.Find( "DisabledTexture" );
 
-					if( !temp2.m_enabled )
+					if( !action.m_enabled )
 					{
-						t1.GetComponent<SpriteRenderer>().enabled = true;
-						t1.localScale = new Vector3( t1.localScale.x, 1.0f - ( temp2.m_currentTimer / temp2.m_timerDuration ), t1.localScale.z );
+						disabledTexture.GetComponent<SpriteRenderer>().enabled = true;
+						disabledTexture.localScale = new Vector3( disabledTexture.localScale.x, 1.0f - ( action.m_currentTimer / action.m_timerDuration ), disabledTexture.localScale.z );
 					}
 					else
 					{
-						t1.GetComponent<SpriteRenderer>().enabled = false;
+						disabledTexture.GetComponent<SpriteRenderer>().enabled = false;
 					}
 				}
 			}
