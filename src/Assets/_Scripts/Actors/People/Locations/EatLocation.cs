@@ -20,8 +20,7 @@ public class EatLocation : Location
 						if( other.gameObject == m_cat.gameObject )
 						{
 							m_actionAwaitingProcessing = false;
-							Poop temp = ( Poop )m_cat.GetAction( "Poop" );
-							temp.Full = true;
+							( ( Poop )m_cat.GetAction( "Poop" ) ).Full = true;
 
 							if( m_runOnce )
 							{
@@ -41,8 +40,7 @@ public class EatLocation : Location
 					if( other.gameObject == m_cat.gameObject )
 					{
 						m_actionAwaitingProcessing = false;
-						Poop temp = ( Poop )m_cat.GetAction( "Poop" );
-						temp.Full = true;
+						( ( Poop )m_cat.GetAction( "Poop" ) ).Full = true;
 					}
 				}
 			}
