@@ -4,10 +4,10 @@ public class BackToMenu : MonoBehaviour
 {
 	private void Update()
 	{
-		Invoke( "GoToCredits", 10.0f );
+		Invoke( "GoToMenu", 10.0f );
 	}
 
-	private void GoToCredits()
+	private void GoToMenu()
 	{
 		Application.LoadLevel( "Menu" );
 	}
