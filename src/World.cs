@@ -19,14 +19,14 @@ public class World : MonoBehaviour {
 	{
 		m_catTransform = GameObject.FindGameObjectWithTag ("Cat").transform;
 
-		GameObject[] locationsObjects = GameObject.FindGameObjectsWithTag ("Locations");
-		foreach ( GameObject locationObject in locationsObjects ) {
+		GameObject[] taggedObjects = GameObject.FindGameObjectsWithTag ("Locations");
+		foreach ( GameObject locationObject in taggedObjects ) {
 			m_locations.Add( locationObject.GetComponent< Location >() );
 		}
 
-		locationsObjects = GameObject.FindGameObjectsWithTag ("Obstacle");
-		foreach ( GameObject locationObject in locationsObjects ) {
-			m_obstacles.Add( locationObject.GetComponent< BoxCollider2D >() );
+		taggedObjects = GameObject.FindGameObjectsWithTag ("Obstacle");
+		foreach ( GameObject obstacleObject in taggedObjects ) {
+			m_obstacles.Add( obstacleObject.GetComponent< BoxCollider2D >() );
 		}
 	}
 
